@@ -1,0 +1,3 @@
+namespace Zentevik.Obtedex.TherapyDataContainers
+{
+}
