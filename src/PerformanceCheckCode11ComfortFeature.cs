@@ -47,11 +47,7 @@ public class PerformanceCheckCode11ComfortFeature : PerformanceCheckCodeComfortF
             throw new ArgumentNullException("document", "document missing");
         }
 
-        // The base element is appended to the document itself and then found again by tag name.
-        // This works only if the document has no root yet and no earlier "ComfortFeature" element,
-        // and the returned element stays attached to the document.
-        document.AppendChild(base.ToXml(document));
-        XmlElement comfortFeatureElement = (XmlElement)(document.GetElementsByTagName("ComfortFeature")[0]);
+        XmlElement comfortFeatureElement = (XmlElement)base.ToXml(document);
         XmlAttribute comfortFeatureTypeAttribute = document.CreateAttribute("ComfortFeatureType");
         comfortFeatureTypeAttribute.Value = ComfortFeatureType == null ? "Null" : ComfortFeatureType.ToString();
         comfortFeatureElement.SetAttributeNode(comfortFeatureTypeAttribute);

@@ -52,12 +52,7 @@ public class PerformanceCheckCode2ComfortFeature : PerformanceCheckCodeComfortFe
         if (document == null)
             throw new ArgumentNullException("document", "document missing"); 
 
-        // The base node becomes the document root, so this only works on a document with no root
-        // yet. The attribute is then added to the first "ComfortFeature" element in the document.
-        document.AppendChild(
-            base.ToXml(document));
-
-        XmlElement mainElement = (XmlElement)document.GetElementsByTagName("ComfortFeature")[0];
+        XmlElement mainElement = (XmlElement)base.ToXml(document);
 
         XmlAttribute attribute = document.CreateAttribute("ComfortFeatureType");
         attribute.Value = this.ComfortFeatureType.HasValue ? this.ComfortFeatureType.ToString() : "Null";

@@ -29,7 +29,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
         public void ToXml_NestsTheCodeElementUnderTheCommonElement()
         {
             Dictionary<string, List<byte>> bytes = Build(0, ("Execution Sequence", 2), ("Error Log Review", 3),
-                ("SD card present", 1), ("Ambient Light Sensor", 1));
+                ("SD card present", 1), ("Micro PI Fault detected last session", 1), ("Ambient Light Sensor", 1));
 
             XmlDocument document = Dump(PerformanceCheckBase.Create(0, bytes, PerformanceCheckVersion.Nirvana));
 
@@ -40,6 +40,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal("3", Attribute(document, "//ErrorLogReview/@ErrorLogReview"));
             Assert.Equal("False", Attribute(document, "//ErrorLogReview/@Passed"));
             Assert.Equal("True", Attribute(document, "//AccessoryStatus/@SDCardPresent"));
+            Assert.Equal("True", Attribute(document, "//AccessoryStatus/@MicroPIFaultDetectedLastSession"));
         }
 
         [Fact]
@@ -58,6 +59,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal("3A", Attribute(document, "//RawCode/Byte1/@Value"));
             Assert.Equal("FF", Attribute(document, "//RawCode/Byte2/@Value"));
             Assert.Null(Attribute(document, "//RawCode/Byte3/@Value"));
+            Assert.Empty(Dump(new PerformanceCheckCodeRaw(Build(4))).SelectSingleNode("//RawCode").ChildNodes);
         }
 
         [Theory]
@@ -228,7 +230,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.True(asv.DataPersistence);
             XmlDocument asvXml = Dump(asv);
             Assert.Null(Attribute(asvXml, "//PerformanceCheckCode13/@LastPressure0"));
-            Assert.Equal(2, asvXml.SelectNodes("//Humidification").Count);
+            Assert.Equal(1, asvXml.SelectNodes("//Humidification").Count);
         }
 
         [Fact]
@@ -252,6 +254,13 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal(2, vent.ComfortSetting.BiFlexSetting);
             Assert.True(vent.ComfortSetting.FlexLock);
             Assert.Null(Attribute(Dump(vent), "//PerformanceCheckCode2Base/@RampType"));
+
+            XmlDocument shared = new XmlDocument();
+            XmlNode root = shared.AppendChild(shared.CreateElement("Codes"));
+            root.AppendChild(nirvana.ToXml(shared));
+            root.AppendChild(asv.ToXml(shared));
+            Assert.Equal("PFlex", Attribute(shared, "/Codes/PerformanceCheckCode[1]//ComfortFeature/@ComfortFeatureType"));
+            Assert.Equal("Null", Attribute(shared, "/Codes/PerformanceCheckCode[2]//ComfortFeature/@ComfortFeatureType"));
         }
 
         [Theory]

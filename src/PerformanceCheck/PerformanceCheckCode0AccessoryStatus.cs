@@ -45,8 +45,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
 
         #region IToXML Methods
         /// <summary>
-        /// Writes one attribute per flag as "True" or "False". MicorPIFaultDetectedLastSession is
-        /// read in the constructor but gets no attribute here.
+        /// Writes one attribute per flag as "True" or "False".
         /// </summary>
         public XmlNode ToXml(XmlDocument document)
         {
@@ -65,6 +64,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
 
             attribute =                       document.CreateAttribute("MicroPILowBatteryLastSession");
             attribute.Value =                 this.MicroPILowBatteryLastSession.ToString();
+            mainElement.SetAttributeNode(attribute);
+
+            attribute =                       document.CreateAttribute("MicroPIFaultDetectedLastSession");
+            attribute.Value =                 this.MicorPIFaultDetectedLastSession.ToString();
             mainElement.SetAttributeNode(attribute);
 
             attribute =                       document.CreateAttribute("BlueToothConnectionPresent");

@@ -183,17 +183,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
                 throw new ArgumentNullException("document", "document missing");
             }
 
-            // The base element already holds humidification, mask and tubing, so writing them here
-            // again gives each one twice in the output.
+            // The base element already holds humidification, mask and tubing.
             XmlNode objCode = base.ToXml(document);
 
             XmlElement node = document.CreateElement("PerformanceCheckCode13");
-
-            node.AppendChild(Humidification.ToXml(document));
-
-            node.AppendChild(MaskType.ToXml(document));
-
-            node.AppendChild(TubingType.ToXml(document));
 
             XmlAttribute attrOptionalScreensEnabled = document.CreateAttribute("OptionalScreensEnabled");
             attrOptionalScreensEnabled.Value = OptionalScreensEnabled.ToString();

@@ -38,7 +38,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             base(byteconfig, PerformanceCheckVersion.Nirvana)
         {
             // RawCode remains null when the constructor without rawCode is used, and ToXml then
-            // throws on RawCode.ToArray().
+            // writes an empty RawCode element.
             RawCode = rawCode;
         }
 
@@ -99,8 +99,8 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             // raw performance check code element..  <RawCode><Byte0 Value="05"/><Byte1 Value="3A"/> .. 
             XmlElement rawCodeNode = document.CreateElement("RawCode");
             // BitConverter needs an array, so the list is copied once rather than once per byte.
-            byte[] codeArray = RawCode.ToArray();
-            for (int byteIndex = 0; byteIndex < RawCode.Count; byteIndex++)
+            byte[] codeArray = RawCode == null ? new byte[0] : RawCode.ToArray();
+            for (int byteIndex = 0; byteIndex < codeArray.Length; byteIndex++)
             {
                 // Byte0, Byte1, etc..
                 XmlElement byteNode = document.CreateElement(string.Format("Byte{0}", byteIndex));
