@@ -72,8 +72,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
             {
                 return (listData[index]);
             }
-            // Replacing an element marks the list dirty, but Insert does not, so an inserted item
-            // only shows up as dirty through its own flag.
+            // Replacing an element marks the list dirty, as Insert and Add do.
             set
             {
                 listData[index] = value;
@@ -99,6 +98,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         public void Insert(int index, T item)
         {
             listData.Insert(index, item);
+            MarkDirty();
         }
 
         /// <summary>

@@ -76,6 +76,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
                 // Handle the string setting values
                 case DeviceSettingType.MaskReminderText:
                 case DeviceSettingType.InstantMessageText:
+                case DeviceSettingType.PatientID:
                     this.valueFormatType = ValueFormatTypes.String;
                     break;
                 // Anything neither a text setting nor in the integer list below is treated as

@@ -237,8 +237,9 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         public bool Equals(InteractionData other)
         {
             // Company id and entity id are not part of equality; the two times are compared with a
-            // shared date helper rather than ==. A null argument throws.
-            if (this.createdByPersonGuid == other.createdByPersonGuid &&
+            // shared date helper rather than ==. A null argument is not equal.
+            if (other != null &&
+                this.createdByPersonGuid == other.createdByPersonGuid &&
                 this.createdByPersonID == other.createdByPersonID &&
                 this.interactionGUID == other.interactionGUID &&
                 this.interactionID == other.interactionID &&

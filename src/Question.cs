@@ -72,11 +72,13 @@ namespace Zentevik.Obtedex.TherapyDataContainers
             {
                 return this.textAnswer;
             }
-            // Unlike the other setters, this one never calls MarkDirty, so editing the text alone
-            // leaves the question clean.
             set
             {
-                this.textAnswer = value;
+                if (this.textAnswer != value)
+                {
+                    this.textAnswer = value;
+                    this.MarkDirty();
+                }
             }
         }
 

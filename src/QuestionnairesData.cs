@@ -91,8 +91,8 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         public new bool Equals(QuestionnairesData other)
         {
             // This compares only the lists and skips the base fields. It hides the inherited
-            // Equals, and a null other throws.
-            return this.questionnaires.Equals(other.questionnaires);
+            // Equals, and a null other is not equal.
+            return other != null && this.questionnaires.Equals(other.questionnaires);
         }
         #endregion
     }

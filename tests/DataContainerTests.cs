@@ -49,6 +49,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.True(new DeviceSetting(text, "Call us").Equals(new DeviceSetting(text, "Call us")));
             Assert.False(new DeviceSetting(text, "Call us").Equals(new DeviceSetting(text, "call us")));
             Assert.False(new DeviceSetting(rampTime, 5).Equals(new DeviceSetting(pressure, 5)));
+            Assert.True(new DeviceSetting((int)DeviceSettingType.PatientID, "AB-17").Equals(new DeviceSetting((int)DeviceSettingType.PatientID, "AB-17")));
         }
 
         [Fact]
@@ -198,6 +199,12 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
 
             second.Answer = 1;
             Assert.True(list.IsDirty);
+
+            Question saved = NewQuestion(3, 0);
+            saved.MarkOld();
+            list.MarkClean();
+            list.Insert(0, saved);
+            Assert.True(list.IsDirty);
         }
 
         [Fact]
@@ -211,6 +218,11 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
 
             question.Answer = 1;
 
+            Assert.True(fosq.IsDirty);
+
+            fosq.MarkOld();
+            fosq.Questions.MarkClean();
+            question.TextAnswer = "Most mornings";
             Assert.True(fosq.IsDirty);
         }
     }
