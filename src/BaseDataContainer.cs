@@ -9,7 +9,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
     public abstract class BaseDataContainer
     {
         /// <summary>
-        /// Флаг указывает, что это поле только что создан и не еще сохранен в базе данных
+        /// Flag indicating that this object was just created and is not yet saved in the database
         /// </summary>
         public virtual bool IsNew
         {
@@ -24,7 +24,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         }
 
         /// <summary>
-        /// Флаг указывает, что данное поле было обновлено в пользовательском интерфейсе
+        /// Flag indicating that this object was changed in the user interface
         /// </summary>
         public virtual bool IsDirty
         {

@@ -50,7 +50,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         }
 
         /// <summary>
-        /// 对应于ENUM DeviceSettingTypes
+        /// Corresponds to the DeviceSettingType enum
         /// </summary>
         public DeviceSettingType Type
         {
@@ -196,7 +196,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
 
         private ValueFormatTypes valueFormatType;
 
-        // 根据ID 计算值
+        // Computed from the ID
         private DeviceSettingType type;
 
         #endregion

@@ -192,7 +192,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         }
 
         /// <summary>
-        /// 获取Ineraction的 free-text 描述： 
+        /// Gets the free-text description of the interaction type
         /// ex: PatientNote, Nightsense
         /// </summary>
         public string InteractionTypeDescription
