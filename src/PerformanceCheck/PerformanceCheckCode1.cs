@@ -86,7 +86,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             uint bytesToInt = BitConverter.ToUInt16(config["1-Day AHI"].ToArray(), 0);
             // Rounding to one decimal removes float noise from the 0.1 scaling. Values above 100.0
             // (raw above 1000) become null.
-            OneDayAHI = (float)Math.Round(bytesToInt * 0.1f, 1);
+            OneDayAHI = (float)Math.Round(bytesToInt * ScalingFactors.AHI_SCALE, 1);
             if (OneDayAHI > 100)
             {
                 OneDayAHI = null;
@@ -95,7 +95,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             // A single byte in tenths of an hour, so 255 gives 25.5 and is rejected by the 24-hour
             // limit below, while 240 gives exactly 24.0 and is kept.
             byte therapyHours = config["1-Day Therapy Hours"][0];
-            OneDayTherapyHours = (float)Math.Round(therapyHours * 0.1f, 1);
+            OneDayTherapyHours = (float)Math.Round(therapyHours * ScalingFactors.THERAPY_HOURS_SCALE, 1);
             if (OneDayTherapyHours > 24)
             {
                 OneDayTherapyHours = null;

@@ -76,7 +76,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
                 }
                 else
                 {
-                    _inspiratoryTime = (float)Math.Round(((float)value * 0.1f), 1);
+                    _inspiratoryTime = (float)Math.Round(((float)value * ScalingFactors.VENT_NIRVANA_TIME_SCALE), 1);
                 }
             }    
         }
@@ -128,15 +128,15 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
         private static float GetPressureScale(PerformanceCheckVersion version)
         {
             // The 0.1 scale applies to any version not listed; both listed versions use 0.125.
-            var scale = 0.1f;
+            var scale = ScalingFactors.NIRVANA_PRESSURE_SCALE;
 
             switch (version)
             {
                 case PerformanceCheckVersion.ASVNirvana:
-                    scale = 0.125f;
+                    scale = ScalingFactors.ASV_NIRVANA_PRESSURE_SCALE;
                     break;
                 case PerformanceCheckVersion.VentNirvana:
-                    scale = 0.125f;
+                    scale = ScalingFactors.VENT_NIRVANA_PRESSURE_SCALE;
                     break;
             }
 

@@ -366,17 +366,17 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
         private static Single GetPressureScale(PerformanceCheckVersion version)
         {
             // This default of 0.1 covers Nirvana, Sojourn and any version not listed below.
-            Single scale = 0.1f;
+            Single scale = ScalingFactors.NIRVANA_PRESSURE_SCALE;
             switch (version)
             {
                 case PerformanceCheckVersion.Nirvana:
-                    scale = 0.1f;
+                    scale = ScalingFactors.NIRVANA_PRESSURE_SCALE;
                     break;
                 case PerformanceCheckVersion.ASVNirvana:
-                    scale = 0.125f;
+                    scale = ScalingFactors.ASV_NIRVANA_PRESSURE_SCALE;
                     break;
                 case PerformanceCheckVersion.VentNirvana:
-                    scale = 0.125f;
+                    scale = ScalingFactors.VENT_NIRVANA_PRESSURE_SCALE;
                     break;
             }
             return scale;

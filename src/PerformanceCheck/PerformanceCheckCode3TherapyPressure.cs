@@ -40,18 +40,18 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
         /// </summary>
         private static float GetPressureScale(PerformanceCheckVersion version)
         {
-            Single pressureScale = 0.1f;
+            Single pressureScale = ScalingFactors.NIRVANA_PRESSURE_SCALE;
 
             switch (version)
             {
                 case PerformanceCheckVersion.Nirvana:
-                    pressureScale = 0.1f;
+                    pressureScale = ScalingFactors.NIRVANA_PRESSURE_SCALE;
                     break;
                 case PerformanceCheckVersion.ASVNirvana:
-                    pressureScale = 0.125f;
+                    pressureScale = ScalingFactors.ASV_NIRVANA_PRESSURE_SCALE;
                     break;
                 case PerformanceCheckVersion.VentNirvana:
-                    pressureScale = 0.125f;
+                    pressureScale = ScalingFactors.VENT_NIRVANA_PRESSURE_SCALE;
                     break;
             }
 
