@@ -86,21 +86,21 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             // property declarations.
             XmlElement accessoriesStatusNode = document.CreateElement("AccessoriesStatus");
 
-            XmlAttribute accessoriesStatusBit7ReservedAttribute2 = document.CreateAttribute("AccessoriesStatusBit7Reserved");
-            accessoriesStatusBit7ReservedAttribute2.Value = AccessoriesStatusBit7Reserved.ToString();
-            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit7ReservedAttribute2);
+            XmlAttribute accessoriesStatusBit7ReservedAttribute = document.CreateAttribute("AccessoriesStatusBit7Reserved");
+            accessoriesStatusBit7ReservedAttribute.Value = AccessoriesStatusBit7Reserved.ToString();
+            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit7ReservedAttribute);
 
-            XmlAttribute accessoriesStatusBit6ReservedAttribute2 = document.CreateAttribute("AccessoriesStatusBit6Reserved");
-            accessoriesStatusBit6ReservedAttribute2.Value = AccessoriesStatusBit6Reserved.ToString();
-            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit6ReservedAttribute2);
+            XmlAttribute accessoriesStatusBit6ReservedAttribute = document.CreateAttribute("AccessoriesStatusBit6Reserved");
+            accessoriesStatusBit6ReservedAttribute.Value = AccessoriesStatusBit6Reserved.ToString();
+            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit6ReservedAttribute);
 
-            XmlAttribute accessoriesStatusBit5ReservedAttribute2 = document.CreateAttribute("AccessoriesStatusBit5Reserved");
-            accessoriesStatusBit5ReservedAttribute2.Value = AccessoriesStatusBit5Reserved.ToString();
-            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit5ReservedAttribute2);
+            XmlAttribute accessoriesStatusBit5ReservedAttribute = document.CreateAttribute("AccessoriesStatusBit5Reserved");
+            accessoriesStatusBit5ReservedAttribute.Value = AccessoriesStatusBit5Reserved.ToString();
+            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit5ReservedAttribute);
 
-            XmlAttribute accessoriesStatusBit4ReservedAttribute2 = document.CreateAttribute("AccessoriesStatusBit4Reserved");
-            accessoriesStatusBit4ReservedAttribute2.Value = AccessoriesStatusBit4Reserved.ToString();
-            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit4ReservedAttribute2);
+            XmlAttribute accessoriesStatusBit4ReservedAttribute = document.CreateAttribute("AccessoriesStatusBit4Reserved");
+            accessoriesStatusBit4ReservedAttribute.Value = AccessoriesStatusBit4Reserved.ToString();
+            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit4ReservedAttribute);
 
             // The attribute name differs in case from the property name, so changing it would
             // change the log format.
@@ -108,9 +108,9 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             blueToothConnectionAttribute.Value = BluetoothConnection.ToString();
             accessoriesStatusNode.SetAttributeNode(blueToothConnectionAttribute);
 
-            XmlAttribute accessoriesStatusBit2ReservedAttribute2 = document.CreateAttribute("AccessoriesStatusBit2Reserved");
-            accessoriesStatusBit2ReservedAttribute2.Value = AccessoriesStatusBit2Reserved.ToString();
-            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit2ReservedAttribute2);
+            XmlAttribute accessoriesStatusBit2ReservedAttribute = document.CreateAttribute("AccessoriesStatusBit2Reserved");
+            accessoriesStatusBit2ReservedAttribute.Value = AccessoriesStatusBit2Reserved.ToString();
+            accessoriesStatusNode.SetAttributeNode(accessoriesStatusBit2ReservedAttribute);
 
             XmlAttribute microSDCardPresentAttribute = document.CreateAttribute("MicroSDCardPresent");
             microSDCardPresentAttribute.Value = MicroSDCardPresent.ToString();

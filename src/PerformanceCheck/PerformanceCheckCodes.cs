@@ -467,12 +467,12 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
             // Only the first byte is read, so the breath rate ranges 0 to 255.
             this.BreathRate = Convert.ToInt16(config["Breath Rate"][0]);
 
-            Int32 tmp = Convert.ToInt16(config["Backup Breath"][0]);
+            Int32 backupBreath = Convert.ToInt16(config["Backup Breath"][0]);
             // Raw values 0 to 2 map directly onto Off, Auto and Fixed; 3 and above all become
             // Reserved, for example 5 gives Reserved.
-            if (tmp < 3)
+            if (backupBreath < 3)
             {
-                this.BackupBreath = (BackupBreathVals)tmp;
+                this.BackupBreath = (BackupBreathVals)backupBreath;
             }
             else
             {
