@@ -93,7 +93,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
 
             // Obfuscated code attribute.
             XmlAttribute attrObfuscated = document.CreateAttribute("ObfuscatedCode");
-            attrObfuscated.Value = ObfuscatedCode == null ? "Null" : ObfuscatedCode.ToString();
+            attrObfuscated.Value = ObfuscatedCode == null ? "Null" : ObfuscatedCode;
             node.SetAttributeNode(attrObfuscated);
 
             // raw performance check code element..  <RawCode><Byte0 Value="05"/><Byte1 Value="3A"/> .. 
