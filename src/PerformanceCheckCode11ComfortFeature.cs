@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml;
 
 /// <summary>
-/// performance check object for datatype of 19
+/// Comfort feature of ASV devices, with its feature type (BiFlex or rise time)
 /// </summary>
 public class PerformanceCheckCode11ComfortFeature : PerformanceCheckCodeComfortFeatureBase
 {

@@ -4,7 +4,7 @@ using Encore.Logger;
 using System.Xml;
 
 /// <summary>
-/// performance check object for datatype of 19
+/// Comfort feature fields shared by the code 2 and code 11 decoders
 /// </summary>
 public class PerformanceCheckCodeComfortFeatureBase : IXmlDebug
 {

@@ -53,7 +53,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
         /// <summary>
         /// Initializes a new instance of the PerformanceCheckCode19AccessoriesStatus class
         /// </summary>
-        /// <param name="values">The function userFunctionResults to format</param>
+        /// <param name="values">The dictionary to format</param>
         public PerformanceCheckCode19AccessoriesStatus(Dictionary<String, List<Byte>> values)
         {
             // Each flag arrives as its own byte keyed by name, and any nonzero byte counts as

@@ -23,7 +23,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck
         /// <summary>
         /// Initializes a new instance of the PerformanceCheckCode19BatteryPackTest class
         /// </summary>
-        /// <param name="values">The function userFunctionResults to format</param>
+        /// <param name="values">The dictionary to format</param>
         public PerformanceCheckCode19BatteryPackTest(Dictionary<String, List<Byte>> values)
         {
             // Any nonzero byte counts as true for both battery flags.
