@@ -88,10 +88,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers
         /// Compare two questionnaires
         /// </summary>
         /// <param name="other">The other questionnaires data to compare to</param>
-        public new bool Equals(QuestionnairesData other)
+        public bool Equals(QuestionnairesData other)
         {
-            // This compares only the lists and skips the base fields. It hides the inherited
-            // Equals, and a null other is not equal.
+            // This compares only the lists and skips the base fields, and a null other is not
+            // equal.
             return other != null && this.questionnaires.Equals(other.questionnaires);
         }
         #endregion
